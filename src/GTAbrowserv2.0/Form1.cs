@@ -1168,8 +1168,8 @@ namespace GTAbrowser
 
                     string[] mainpath = new string[] { "-open " + "\"" + origimgpath + "\"", "-importFromDirectory "
                         +  "\"" + testtemppath2 + "\"", "-rebuild", "-close" };
-                    File.WriteAllLines(testtemppath + "\\importscript.txt", mainpath);
-                    string filepath = "-script " + "\"" + testtemppath2 + 
+                    File.WriteAllLines(currentpath + "\\temp_scripts\\importscript.txt", mainpath);
+                    string filepath = "-script " + "\"" + currentpath.Replace("\\", "\\\\") + "\\\\temp_scripts\\\\" + 
                         "importscript.txt" + "\"";
                     RunFastman(filepath);
                     DateTime dt = DateTime.Now;
@@ -1499,7 +1499,7 @@ namespace GTAbrowser
         private void buttonSaveLog_Click(object sender, EventArgs e)
         {
             string logname = @"\" + DateTime.Now.ToString("M-d-yyyy-hh-ss") + ".txt";
-            string serverpath = currentpath + "GTAbrowserLog";
+            string serverpath = currentpath + "\\GTAbrowserLog";
             Directory.CreateDirectory(serverpath);
             richTextBox1.SaveFile(serverpath + logname);
             richTextBox1.AppendText("Log file " + serverpath + logname + " saved." + "\n");

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace GTAbrowser
+{
+    //Restores the game: copies the folders of the backup back into the game folder
+    public class Progress : Form
+    {
+        public string isdone = "NO";
+        protected string copyFrom = "C:\\Program Files\\Rockstar Games\\GTA San Andreas\\original files\\";
+        protected string copyTo = "C:\\Program Files\\Rockstar Games\\GTA San Andreas\\";
+        private string[] folders = { "anim", "audio", "CLEO", "data", "models", "movies", "ReadMe", "scripts", "text" };
+
+        public Progress()
+        {
+            InitializeComponent();
+        }
+
+        private void Progress_Load(object sender, EventArgs e)
+        {
+            progressBar1.Maximum = folders.Length;
+            foreach (string folder in folders)
+            {
+                CopyFolder(copyFrom + folder, copyTo + folder);
+                progressBar1.Value++;
+                progressBar1.Refresh();
+            }
+            isdone = "YES";
+        }
+
+        private void CopyFolder(string sourceFolder, string destFolder)
+        {
+            Directory.CreateDirectory(destFolder);
+            foreach (string file in Directory.GetFiles(sourceFolder))
+            {
+                File.Copy(file, Path.Combine(destFolder, Path.GetFileName(file)), true);
+            }
+            foreach (string folder in Directory.GetDirectories(sourceFolder))
+            {
+                CopyFolder(folder, Path.Combine(destFolder, Path.GetFileName(folder)));
+            }
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.SuspendLayout();
+            // 
+            // progressBar1
+            // 
+            this.progressBar1.Location = new System.Drawing.Point(12, 12);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new System.Drawing.Size(360, 30);
+            this.progressBar1.TabIndex = 0;
+            // 
+            // Progress
+            // 
+            this.ClientSize = new System.Drawing.Size(384, 54);
+            this.Controls.Add(this.progressBar1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "Progress";
+            this.Text = "Restoring GTA SA";
+            this.Load += new System.EventHandler(this.Progress_Load);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ProgressBar progressBar1;
+    }
+}
