@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -26,6 +27,7 @@ namespace GTAbrowser.Tests
             Assert.Equal(File.ReadAllBytes(Game + "/models/gta3.img"), File.ReadAllBytes(backup + "/models/gta3.img"));
             Assert.Equal(File.ReadAllText(Game + "/data/gta.dat"), File.ReadAllText(backup + "/data/gta.dat"));
             Assert.Contains("Creation of GTA SA backup finished", Log);
+            Func<string> message = null;
             Answer(warning =>
             {
                 warning.DialogResult = DialogResult.OK;
@@ -34,8 +36,6 @@ namespace GTAbrowser.Tests
             Click("button1");
             Assert.Equal("Your backup folder ..\\GTA San Andreas\\original files already exsists.", message());
         }
-
-        System.Func<string> message;
 
         [Fact]
         public void Restore_PutsBackupCopiesBackIntoGameFolders()

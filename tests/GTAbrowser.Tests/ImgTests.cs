@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace GTAbrowser.Tests
@@ -166,8 +167,8 @@ namespace GTAbrowser.Tests
             Answer(window =>
             {
                 AnswerPath(script);
-                ((System.Windows.Forms.Button)window.Controls["button1"]).PerformClick();
-                ((System.Windows.Forms.Button)window.Controls["button2"]).PerformClick();
+                ((Button)window.Controls["button1"]).PerformClick();
+                ((Button)window.Controls["button2"]).PerformClick();
                 output = window.Controls["richTextBox1"].Text;
                 window.Close();
             });
@@ -180,7 +181,7 @@ namespace GTAbrowser.Tests
             Answer(window =>
             {
                 var missing = AnswerMessage();
-                ((System.Windows.Forms.Button)window.Controls["button2"]).PerformClick();
+                ((Button)window.Controls["button2"]).PerformClick();
                 output = missing();
                 window.Close();
             });
