@@ -66,12 +66,12 @@ namespace GTAbrowser.Tests
 
         protected T Get<T>(string name)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return Field<T>(form, name);
         }
 
         protected void Click(string name)
         {
-            object control = typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            object control = Get<object>(name);
             if (control is Button)
             {
                 ((Button)control).PerformClick();
