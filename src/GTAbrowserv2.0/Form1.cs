@@ -1172,6 +1172,7 @@ namespace GTAbrowser
                     string filepath = "-script " + "\"" + currentpath.Replace("\\", "\\\\") + "\\\\temp_scripts\\\\" + 
                         "importscript.txt" + "\"";
                     RunFastman(filepath);
+                    File.Delete(currentpath + "\\temp_scripts\\importscript.txt");
                     DateTime dt = DateTime.Now;
                     richTextBox1.AppendText("Files in queue added to IMG file on " + dt.ToString() + "\n");
                     richTextBox1.AppendText("Ran fastman92 script on " + dt.ToString() + "\n");

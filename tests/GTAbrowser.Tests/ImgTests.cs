@@ -102,7 +102,6 @@ namespace GTAbrowser.Tests
             Click("sendToIMGFileQueueToolStripMenuItem1");
             Click("buttonAddToIMG");
             Assert.Empty(Items("listBoxFileQueue"));
-            OpenGta3();
             Assert.Equal(new[] { "bmx.dff", "bmx.txd", "infernus.dff", "infernus.txd" }, Items("listBoxIMGLoaded"));
         }
 
@@ -217,7 +216,8 @@ namespace GTAbrowser.Tests
             write(input[1], commands, (IntPtr)commands.Length);
             close(input[1]);
             string img = Game + "/models/gta3.img";
-            for (int wait = 0; wait < 100 && BitConverter.ToInt32(File.ReadAllBytes(img), 4) != 1; wait++)
+            byte[] header;
+            for (int wait = 0; wait < 100 && ((header = File.ReadAllBytes(img)).Length < 8 || BitConverter.ToInt32(header, 4) != 1); wait++)
             {
                 Thread.Sleep(200);
             }
