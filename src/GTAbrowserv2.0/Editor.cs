@@ -19,6 +19,7 @@ namespace GTAbrowser
             OpenFileDialog dlg1 = new OpenFileDialog();
             dlg1.Filter = filter;
             dlg1.InitialDirectory = Directory.GetCurrentDirectory();
+            dlg1.RestoreDirectory = true;
             if (dlg1.ShowDialog() == DialogResult.OK)
             {
                 richTextBox1.Text = File.ReadAllText(dlg1.FileName);
@@ -31,6 +32,7 @@ namespace GTAbrowser
             SaveFileDialog dlg1 = new SaveFileDialog();
             dlg1.Filter = filter;
             dlg1.InitialDirectory = Directory.GetCurrentDirectory();
+            dlg1.RestoreDirectory = true;
             if (dlg1.ShowDialog() == DialogResult.OK)
             {
                 File.WriteAllText(dlg1.FileName, richTextBox1.Text);

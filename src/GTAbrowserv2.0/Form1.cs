@@ -438,13 +438,13 @@ namespace GTAbrowser
                         try
                         {
                             Directory.Delete(path, true);
+                            richTextBox1.AppendText("Folder " + path + " deleted on " + dt.ToString() + "\n");
                         }
                         catch (IOException ioe)
                         {
-                            Console.WriteLine(ioe.Message);
+                            MessageBox.Show(ioe.Message);
                         }
                     }
-                    richTextBox1.AppendText("Folder " + path + " deleted on " + dt.ToString() + "\n");
                 }
                 refreshtreeview();
                 refreshDownloadsFileList();
@@ -725,14 +725,14 @@ namespace GTAbrowser
                         try
                         {
                             Directory.Delete(path, true);
+                            richTextBox1.AppendText("Folder " + path + " deleted on " + dt.ToString() + "\n");
                         }
                         catch (IOException ioe)
                         {
-                            Console.WriteLine(ioe.Message);
+                            MessageBox.Show(ioe.Message);
                         }
                     }
                 }
-                richTextBox1.AppendText("Folder " + path + " deleted on " + dt.ToString() + "\n");
                 refreshtreeview2();
                 refreshCleoFileList();
             }
@@ -1015,7 +1015,7 @@ namespace GTAbrowser
                 FileInfo fi = new FileInfo(ofd.FileName);
                 fastmanpath = fi.FullName;
                 filepath = new string[] { fastmanpath };
-                File.WriteAllLines(Directory.GetCurrentDirectory() + "\\settings.cfg", filepath);
+                File.WriteAllLines(currentpath + "\\settings.cfg", filepath);
             }
         }
         
@@ -1118,6 +1118,10 @@ namespace GTAbrowser
             {
                  path = dlg1.FileName;
             }
+            else
+            {
+                return;
+            }
             string finalpath = path.Replace("\\", "\\\\");
             string[] mainpath = new string[] { "-create " + "\"" + finalpath +"\" \"" + "2" + "\""};
             File.WriteAllLines(currentpath + "\\temp_scripts\\createscript.txt", mainpath);
@@ -1190,8 +1194,6 @@ namespace GTAbrowser
 
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            isIMGloaded = "YES";
-            listBoxIMGLoaded.Items.Clear();
             string path = "";
             // Configure open file dialog box
             OpenFileDialog dlg1 = new OpenFileDialog();
@@ -1205,6 +1207,12 @@ namespace GTAbrowser
             {
                 path = dlg1.FileName;
             }
+            else
+            {
+                return;
+            }
+            isIMGloaded = "YES";
+            listBoxIMGLoaded.Items.Clear();
             currentIMG = path;
             groupBox10.Text = "Files in " + path;
             Directory.CreateDirectory(currentpath + "\\temp_scripts");
@@ -1245,6 +1253,10 @@ namespace GTAbrowser
                 if (dlg1.ShowDialog() == DialogResult.OK)
                 {
                     path = dlg1.SelectedPath;
+                }
+                else
+                {
+                    return;
                 }
                 string finalpath1 = path.Replace("\\", "\\\\");
                 string filepath1 = "\"" + finalpath1 + "\"";
@@ -1499,7 +1511,7 @@ namespace GTAbrowser
 
         private void buttonSaveLog_Click(object sender, EventArgs e)
         {
-            string logname = @"\" + DateTime.Now.ToString("M-d-yyyy-hh-ss") + ".txt";
+            string logname = @"\" + DateTime.Now.ToString("M-d-yyyy-HH-mm-ss") + ".txt";
             string serverpath = currentpath + "\\GTAbrowserLog";
             Directory.CreateDirectory(serverpath);
             richTextBox1.SaveFile(serverpath + logname);

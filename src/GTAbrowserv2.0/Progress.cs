@@ -22,7 +22,10 @@ namespace GTAbrowser
             progressBar1.Maximum = folders.Length;
             foreach (string folder in folders)
             {
-                CopyFolder(copyFrom + folder, copyTo + folder);
+                if (Directory.Exists(copyFrom + folder))
+                {
+                    CopyFolder(copyFrom + folder, copyTo + folder);
+                }
                 progressBar1.Value++;
                 progressBar1.Refresh();
             }

@@ -21,11 +21,13 @@ namespace GTAbrowser
         private void button1_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
+            ofd.RestoreDirectory = true;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 textBox1.Text = new FileInfo(ofd.FileName).FullName;
                 File.WriteAllLines(settingsfile, new string[] { textBox1.Text });
             }
+            ofd.Dispose();
         }
 
         #region Windows Form Designer generated code

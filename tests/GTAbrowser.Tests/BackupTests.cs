@@ -38,6 +38,16 @@ namespace GTAbrowser.Tests
         }
 
         [Fact]
+        public void Backup_OfGameWithoutCleoCopiesTheOtherFolders()
+        {
+            Directory.Delete(Game + "/CLEO", true);
+            Start();
+            Backup();
+            Assert.Equal(File.ReadAllText(Game + "/data/gta.dat"), File.ReadAllText(Game + "/original files/data/gta.dat"));
+            Assert.Contains("Creation of GTA SA backup finished", Log);
+        }
+
+        [Fact]
         public void Restore_PutsBackupCopiesBackIntoGameFolders()
         {
             Start();

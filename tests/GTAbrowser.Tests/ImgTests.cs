@@ -37,6 +37,9 @@ namespace GTAbrowser.Tests
             AnswerPath(Game + "/models/gta3.img");
             Click("buttonLoad");
             Assert.Equal(new[] { "bmx.dff", "bmx.txd" }, Items("listBoxIMGLoaded"));
+            Answer(dialog => dialog.DialogResult = DialogResult.Cancel);
+            Click("buttonLoad");
+            Assert.Equal(new[] { "bmx.dff", "bmx.txd" }, Items("listBoxIMGLoaded"));
         }
 
         [Fact]
