@@ -820,7 +820,7 @@ namespace GTAbrowser
                 refreshtreeview2();
                 refreshCleoFileList();
                 Progress restore = new Progress();
-                restore.Show();
+                restore.ShowDialog();
 
                 dt = DateTime.Now;
                 richTextBox1.AppendText("Restore finished on " + dt.ToString() + "\n");
@@ -899,7 +899,7 @@ namespace GTAbrowser
                     refreshCleoFileList();
 
                     Progress2 backup = new Progress2();
-                    backup.Show();
+                    backup.ShowDialog();
 
                     if (backup.isdone == "YES")
                     {

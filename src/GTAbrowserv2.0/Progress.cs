@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace GTAbrowser
@@ -8,6 +9,7 @@ namespace GTAbrowser
     public class Progress : Form
     {
         public string isdone = "NO";
+        private bool copying = true;
         protected string copyFrom = "C:\\Program Files\\Rockstar Games\\GTA San Andreas\\original files\\";
         protected string copyTo = "C:\\Program Files\\Rockstar Games\\GTA San Andreas\\";
         private string[] folders = { "anim", "audio", "CLEO", "data", "models", "movies", "ReadMe", "scripts", "text" };
@@ -20,16 +22,39 @@ namespace GTAbrowser
         private void Progress_Load(object sender, EventArgs e)
         {
             progressBar1.Maximum = folders.Length;
-            foreach (string folder in folders)
+            new Thread(CopyFolders).Start();
+        }
+
+        //Copies on its own thread, so the window shows the bar and answers while the files are copied
+        private void CopyFolders()
+        {
+            try
             {
-                if (Directory.Exists(copyFrom + folder))
+                foreach (string folder in folders)
                 {
-                    CopyFolder(copyFrom + folder, copyTo + folder);
+                    if (Directory.Exists(copyFrom + folder))
+                    {
+                        CopyFolder(copyFrom + folder, copyTo + folder);
+                    }
+                    BeginInvoke(new MethodInvoker(() => progressBar1.Value++));
                 }
-                progressBar1.Value++;
-                progressBar1.Refresh();
+                isdone = "YES";
             }
-            isdone = "YES";
+            catch (Exception error)
+            {
+                BeginInvoke(new MethodInvoker(() => Application.OnThreadException(error)));
+            }
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                copying = false;
+                Close();
+            }));
+        }
+
+        //Stays open until the copy ends: the caller reads the game folders once ShowDialog returns
+        private void Progress_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = copying;
         }
 
         private void CopyFolder(string sourceFolder, string destFolder)
@@ -67,6 +92,7 @@ namespace GTAbrowser
             this.Name = "Progress";
             this.Text = "Restoring GTA SA";
             this.Load += new System.EventHandler(this.Progress_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Progress_FormClosing);
             this.ResumeLayout(false);
         }
 

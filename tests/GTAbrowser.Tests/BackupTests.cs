@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,6 +36,25 @@ namespace GTAbrowser.Tests
             });
             Click("button1");
             Assert.Equal("Your backup folder ..\\GTA San Andreas\\original files already exsists.", message());
+        }
+
+        [Fact]
+        public void Backup_ShowsItsWindowAndAnswersWhileCopying()
+        {
+            using (FileStream movie = File.Create(Game + "/movies/intro.mpg"))
+            {
+                movie.SetLength(200 << 20);
+            }
+            Start();
+            bool copying = false;
+            Timer timer = new Timer();
+            timer.Interval = 1;
+            timer.Tick += (sender, e) => copying |= Application.OpenForms.OfType<Progress2>().Any(backup => backup.Visible && backup.isdone == "NO");
+            timer.Start();
+            Backup();
+            timer.Stop();
+            Assert.True(copying);
+            Assert.Equal(200 << 20, new FileInfo(Game + "/original files/movies/intro.mpg").Length);
         }
 
         [Fact]
