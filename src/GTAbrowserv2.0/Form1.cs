@@ -1351,8 +1351,8 @@ namespace GTAbrowser
                     newfilename.ShowDialog();
 
                     //Format anywhere text is used with quotation "fff"
-                    string nickname = newfilename.name;
-                    string primaryname = "\"" + nickname + "\"";
+                    string newname = newfilename.name;
+                    string quotednewname = "\"" + newname + "\"";
 
 
                     string name = listBoxIMGLoaded.SelectedItem.ToString();
@@ -1365,7 +1365,7 @@ namespace GTAbrowser
                     string finalpath1 = currentpath.Replace("\\", "\\\\");
                     string filepath1 = "\"" + finalpath1 + "temp_scripts\\\\\"";
                     string[] mainpath = new string[] { "-open " + filepath, "-rename " + normalfilename + " "
-                        + primaryname, "-rebuild", "-close" };
+                        + quotednewname, "-rebuild", "-close" };
                     File.WriteAllLines(currentpath + "\\temp_scripts\\loadscript.txt", mainpath);
                     string scriptpath = currentpath + "\\temp_scripts\\loadscript.txt";
                     string finalpath2 = scriptpath.Replace("\\", "\\\\");
@@ -1373,10 +1373,10 @@ namespace GTAbrowser
                     RunFastman("-script " + filepath2);
                     Directory.Delete(currentpath + "\\temp_scripts", true);
                     DateTime dt = DateTime.Now;
-                    richTextBox1.AppendText("File " + normalfilename + " was renamed to " + primaryname + " in IMG file " + filepath + "\n");
+                    richTextBox1.AppendText("File " + normalfilename + " was renamed to " + quotednewname + " in IMG file " + filepath + "\n");
                     richTextBox1.AppendText("Ran fastman92 script on " + dt.ToString());
                     richTextBox1.AppendText("-open " + filepath + "\n");
-                    richTextBox1.AppendText("-rename " + normalfilename + " " + primaryname + "\n");
+                    richTextBox1.AppendText("-rename " + normalfilename + " " + quotednewname + "\n");
                     richTextBox1.AppendText("-rebuild\n");
                     richTextBox1.AppendText("-close\n");
                     ReLoadIMG();
@@ -1512,10 +1512,10 @@ namespace GTAbrowser
         private void buttonSaveLog_Click(object sender, EventArgs e)
         {
             string logname = @"\" + DateTime.Now.ToString("M-d-yyyy-HH-mm-ss") + ".txt";
-            string serverpath = currentpath + "\\GTAbrowserLog";
-            Directory.CreateDirectory(serverpath);
-            richTextBox1.SaveFile(serverpath + logname);
-            richTextBox1.AppendText("Log file " + serverpath + logname + " saved." + "\n");
+            string logpath = currentpath + "\\GTAbrowserLog";
+            Directory.CreateDirectory(logpath);
+            richTextBox1.SaveFile(logpath + logname);
+            richTextBox1.AppendText("Log file " + logpath + logname + " saved." + "\n");
         }
 
         private void sendFilesToIMGQueueToolStripMenuItem_Click(object sender, EventArgs e)
