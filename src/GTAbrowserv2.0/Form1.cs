@@ -172,8 +172,6 @@ namespace GTAbrowser
             allfiles.AddRange(txdfiles);
             allfiles.AddRange(dfffiles);
 
-            string[] files = allfiles.ToArray();
-
             foreach (var item in allfiles)
             {
                 listBoxFolderIMGfiles.Items.Add(item);
@@ -218,7 +216,6 @@ namespace GTAbrowser
         private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             listBox1.Items.Clear();
-            string userName = System.Environment.UserName;
 
             selected = e.Node.Text;
             string path = e.Node.FullPath;
@@ -242,8 +239,6 @@ namespace GTAbrowser
             allfiles.AddRange(txdfiles);
             allfiles.AddRange(dfffiles);
 
-            string[] files = allfiles.ToArray();
-
             foreach (var item in allfiles)
             {
                 listBoxFolderIMGfiles.Items.Add(item);
@@ -265,7 +260,7 @@ namespace GTAbrowser
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -665,8 +660,6 @@ namespace GTAbrowser
         private void treeView2_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             listBox2.Items.Clear();
-            string userName = System.Environment.UserName;
-
 
             selectedGTA = e.Node.Text;
             string path = e.Node.FullPath;
@@ -998,7 +991,7 @@ namespace GTAbrowser
                 p.StartInfo.Arguments = script;
                 p.Start();
 
-                string output = p.StandardOutput.ReadToEnd();
+                p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 p.Close();
             }
@@ -1362,8 +1355,6 @@ namespace GTAbrowser
                     Directory.CreateDirectory(currentpath + "\\temp_scripts");
                     string finalpath = currentIMG.Replace("\\", "\\\\");
                     string filepath = "\"" + finalpath + "\"";
-                    string finalpath1 = currentpath.Replace("\\", "\\\\");
-                    string filepath1 = "\"" + finalpath1 + "temp_scripts\\\\\"";
                     string[] mainpath = new string[] { "-open " + filepath, "-rename " + normalfilename + " "
                         + quotednewname, "-rebuild", "-close" };
                     File.WriteAllLines(currentpath + "\\temp_scripts\\loadscript.txt", mainpath);
